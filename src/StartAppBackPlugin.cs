@@ -1,0 +1,25 @@
+using UnityEngine;
+
+using StartApp;
+
+public class StartAppBackPlugin : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		global::StartApp.StartAppWrapper.loadAd ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			// Escape is the Android back key; quits only when StartApp reports it unhandled.
+			if(!global::StartApp.StartAppWrapper.onBackPressed(gameObject.name)){
+				exit();        
+			}
+		}
+		
+	}
+	void exit() {
+		Application.Quit();
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+/// <summary>
+/// Attaching this has no effect: both Unity callbacks are empty.
+/// </summary>
+public class missioncompleteads : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+}

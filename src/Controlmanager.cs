@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Controlmanager : MonoBehaviour {
+	public static bool r;
+}

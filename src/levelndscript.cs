@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class levelndscript : MonoBehaviour {
+	public static int totalenemy;
+}

@@ -10,8 +10,8 @@ public class AdsScript : MonoBehaviour {
 	void Start () {
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 		
-		global::StartApp.StartAppWrapper.init ();
-		global::StartApp.StartAppWrapper.loadAd ();
+		StartAppWrapper.init ();
+		StartAppWrapper.loadAd ();
 
 	}
 	
@@ -36,9 +36,9 @@ public class AdsScript : MonoBehaviour {
 	public void StartApp()
 	{
 		
-		global::StartApp.StartAppWrapper.showAd ();
+		StartAppWrapper.showAd ();
 		// Loads the next StartApp ad right after showing, so the following call has one ready.
-		global::StartApp.StartAppWrapper.loadAd();
+		StartAppWrapper.loadAd();
 	}
 	public void Applovin()
 	{

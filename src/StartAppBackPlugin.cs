@@ -5,7 +5,7 @@ using StartApp;
 public class StartAppBackPlugin : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		global::StartApp.StartAppWrapper.loadAd ();
+		StartAppWrapper.loadAd ();
 	}
 	
 	// Update is called once per frame
@@ -13,7 +13,7 @@ public class StartAppBackPlugin : MonoBehaviour {
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			// Escape is the Android back key; quits only when StartApp reports it unhandled.
-			if(!global::StartApp.StartAppWrapper.onBackPressed(gameObject.name)){
+			if(!StartAppWrapper.onBackPressed(gameObject.name)){
 				exit();        
 			}
 		}
